@@ -105,7 +105,7 @@ namespace mirolio.net
             // Div タグ開始
             StrBuild.Append( "<div style='" + _padding + " border: solid 1px " + _hashTable[ "amazonFrameColor" ] );
             StrBuild.Append( "; width: " );
-            StrBuild.Append( ( int )_hashTable[ "amazonFrameWidth" ] == 500 ? "100%" : _hashTable[ "amazonFrameWidth" ] + "px; " );
+            StrBuild.Append( ( int )_hashTable[ "amazonFrameWidth" ] == 500 ? "100%; " : _hashTable[ "amazonFrameWidth" ] + "px; " );
             StrBuild.Append( "background-color: " + _hashTable[ "amazonFrameBackColor" ] + ";" );
             StrBuild.Append( " font-size: " );
             StrBuild.Append( _hashTable[ "amazonFontSize" ] );

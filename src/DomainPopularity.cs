@@ -62,6 +62,7 @@ namespace mirolio.net
                 // the response.
                 doc.XmlResolver = null;
                 doc.Load(res.GetResponseStream());
+                res.Close();
                 // On any failure the exception is swallowed before Save runs, so the previously
                 // saved Alexa file is left untouched.
                 doc.Save(getAlexaFilePath(domain));
@@ -175,6 +176,7 @@ namespace mirolio.net
                 // _doc is shared, and each call overwrites what the previous query loaded.
                 _doc.XmlResolver = null;
                 _doc.Load(res.GetResponseStream());
+                res.Close();
                 // The manager is bound to the document's NameTable, so it is rebuilt whenever _doc
                 // is loaded or replaced.
                 _nsm = new XmlNamespaceManager(_doc.NameTable);

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using mshtml;
 using SHDocVw;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -62,6 +64,19 @@ namespace mirolio.net.Tests
 		{
 			Item(name).PerformClick();
 			Application.DoEvents();
+		}
+
+		/// <summary>Presses Reports and waits for the report thread to write the page.</summary>
+		internal string Report()
+		{
+			Press("domainPopularity");
+			DateTime end = DateTime.Now.AddMinutes(1);
+			while (!View.Text.Contains("Domain Popularity Reports") && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+			return ((IHTMLDocument2)View.Document).body.innerHTML;
 		}
 
 		/// <summary>Opens the options from the menu and lets use work the dialog until it closes it.</summary>
