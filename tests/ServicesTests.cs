@@ -33,11 +33,19 @@ namespace mirolio.net.Tests
 			}
 		}
 
+		/// <summary>Leaves the domain's history and Alexa files absent.</summary>
+		private static void Forget(string domain)
+		{
+			Common common = new Common();
+			File.Delete(common.getDomainPopularityFilePath(domain));
+			File.Delete(common.getAlexaFilePath(domain));
+		}
+
 		private static string History(string domain, string items)
 		{
 			Common common = new Common();
 			common.CreateSiteMapperFolder();
-			File.Delete(common.getAlexaFilePath(domain));
+			Forget(domain);
 			string path = common.getDomainPopularityFilePath(domain);
 			File.WriteAllText(path, "<domain>" + items + "</domain>");
 			return path;
@@ -51,19 +59,26 @@ namespace mirolio.net.Tests
 			registry.setDomainList(new ArrayList { "sakura-books.example" });
 			registry.DomainMaxItemCount = 2;
 			string history = History("sakura-books.example", "<item date='2000/01/01' /><item date='2000/01/02' />");
-			using (Toolbar toolbar = new Toolbar())
+			try
 			{
-				toolbar.Open("http://www.sakura-books.example/");
-				string page = toolbar.Report();
+				using (Toolbar toolbar = new Toolbar())
+				{
+					toolbar.Open("http://www.sakura-books.example/");
+					string page = toolbar.Report();
 
-				XmlDocument doc = new XmlDocument();
-				doc.Load(history);
-				Assert.Equal(new[] { "2000/01/02", Today }, doc.SelectNodes("/domain/item/@date").Cast<XmlNode>().Select(date => date.Value));
-				// Google site, link, related, text; Yahoo! domain, linkdomain, text; MSN site, linkdomain, text.
-				Assert.Equal("3 3 2 1 3 3 1 3 3 1", string.Join(" ", doc.SelectNodes("/domain/item[2]/*").Cast<XmlNode>().Select(count => count.InnerText)));
-				Assert.Contains("Domain Name : sakura-books.example", page);
-				Assert.Contains("<td>Sakura Books</td>", page);
-				Assert.Contains("PageRank：3", page);
+					XmlDocument doc = new XmlDocument();
+					doc.Load(history);
+					Assert.Equal(new[] { "2000/01/02", Today }, doc.SelectNodes("/domain/item/@date").Cast<XmlNode>().Select(date => date.Value));
+					// Google site, link, related, text; Yahoo! domain, linkdomain, text; MSN site, linkdomain, text.
+					Assert.Equal("3 3 2 1 3 3 1 3 3 1", string.Join(" ", doc.SelectNodes("/domain/item[2]/*").Cast<XmlNode>().Select(count => count.InnerText)));
+					Assert.Contains("Domain Name : sakura-books.example", page);
+					Assert.Contains("<td>Sakura Books</td>", page);
+					Assert.Contains("PageRank：3", page);
+				}
+			}
+			finally
+			{
+				Forget("sakura-books.example");
 			}
 		}
 
@@ -71,16 +86,23 @@ namespace mirolio.net.Tests
 		public void ASecondReportTheSameDayAsksNothing()
 		{
 			Toolbar.Reset();
-			new RegistryAccess().setDomainList(new ArrayList { "momiji-tea.example" });
-			string history = History("momiji-tea.example", "<item date='" + Today + "'><GoogleAllinurl>777</GoogleAllinurl></item>");
+			new RegistryAccess().setDomainList(new ArrayList { "unasked.example" });
+			string history = History("unasked.example", "<item date='" + Today + "'><GoogleAllinurl>777</GoogleAllinurl></item>");
 			string stored = File.ReadAllText(history);
-			using (Toolbar toolbar = new Toolbar())
+			try
 			{
-				string page = toolbar.Report();
+				using (Toolbar toolbar = new Toolbar())
+				{
+					string page = toolbar.Report();
 
-				Assert.Contains("<div>777</div>", page);
-				Assert.Contains("Alexa : Not Valid.", page);
-				Assert.Equal(stored, File.ReadAllText(history));
+					Assert.Contains("<div>777</div>", page);
+					Assert.Contains("Alexa : Not Valid.", page);
+					Assert.Equal(stored, File.ReadAllText(history));
+				}
+			}
+			finally
+			{
+				Forget("unasked.example");
 			}
 		}
 
