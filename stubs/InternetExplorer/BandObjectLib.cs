@@ -17,14 +17,11 @@ namespace BandObjectLib
 	[AttributeUsage(AttributeTargets.Class)]
 	public class BandObjectAttribute : Attribute
 	{
+		/// <summary>Internet Explorer reads the name and style when it registers the band; nothing here does.</summary>
 		public BandObjectAttribute(string name, BandObjectStyle style)
 		{
-			Name = name;
-			Style = style;
 		}
 
-		public string Name { get; }
-		public BandObjectStyle Style { get; }
 		public string HelpText { get; set; }
 	}
 
