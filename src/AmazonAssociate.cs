@@ -471,7 +471,7 @@ namespace mirolio.net
             StrBuild.Append( "* " + DateTime.Now.ToString() + " 現在 *" + "<br />" );
             StrBuild.Append( "価格、発送状況等は変更される場合があります。詳細は「 " );
             StrBuild.Append( "<a href='" );
-            StrBuild.Append( _node[ "DetailPageURL" ] != null ? EncodeUrl( _node[ "DetailPageURL" ].InnerText ) : string.Empty );
+            StrBuild.Append( _node != null && _node[ "DetailPageURL" ] != null ? EncodeUrl( _node[ "DetailPageURL" ].InnerText ) : string.Empty );
             StrBuild.Append( "'>Amazon.co.jp</a> 」でご確認下さい。" );
             // 余白タグ終了
             StrBuild.Append( "</div>" );
@@ -598,7 +598,7 @@ namespace mirolio.net
                 try
                 {
                     // 説明
-                    StrBuild.Append( ReviewSubstring( node[ "Content" ].InnerText, maxChar ) );
+                    StrBuild.Append( Encode( ReviewSubstring( node[ "Content" ].InnerText, maxChar ) ) );
                     StrBuild.Append( "<hr size='1' />" );
                 }
                 catch
@@ -629,7 +629,7 @@ namespace mirolio.net
                     // 評価
                     StrBuild.Append( RatingStarImage( node[ "Rating" ].InnerText ) + "<br />" );
                     // 説明
-                    StrBuild.Append( ReviewSubstring( node[ "Content" ].InnerText, maxChar ) );
+                    StrBuild.Append( Encode( ReviewSubstring( node[ "Content" ].InnerText, maxChar ) ) );
                     StrBuild.Append( "<hr size='1' />" );
                 }
                 catch
@@ -648,7 +648,7 @@ namespace mirolio.net
             // 商品情報ノード
             _node = _doc.SelectSingleNode( "/ns:ItemLookupResponse/ns:Items/ns:Item", _nsm );
             // 商品詳細リンク
-            string docText = "<a href='" + ( _node[ "DetailPageURL" ] != null ? EncodeUrl( _node[ "DetailPageURL" ].InnerText ) : string.Empty ) + "'>［ Amazon.co.jp で詳細を見る ］</a>";
+            string docText = "<a href='" + ( _node != null && _node[ "DetailPageURL" ] != null ? EncodeUrl( _node[ "DetailPageURL" ].InnerText ) : string.Empty ) + "'>［ Amazon.co.jp で詳細を見る ］</a>";
             // リンクDiv タグ
             return DefaultDiv( "text-align: center;", docText );
         }

@@ -28,8 +28,19 @@ namespace mirolio.net.Tests
 
 				Assert.Equal("OK!", toolbar.Item("amazonAsin").Text);
 				// Mono's HtmlEncode writes every non-ASCII letter as a character reference.
-				Assert.Contains("はじめての茶道", WebUtility.HtmlDecode(Clipboard.GetText()));
+				string snippet = Clipboard.GetText();
+				Assert.Contains("はじめての茶道", WebUtility.HtmlDecode(snippet));
 				Assert.Contains("Amazon.co.jp で詳細を見る", ((IHTMLDocument2)toolbar.View.Document).body.innerHTML);
+				// The reviews' text stays text.
+				Assert.DoesNotContain("<改訂版>", snippet);
+				Assert.DoesNotContain("<初心者向け>", snippet);
+				Assert.Contains("<改訂版> 茶道の基本", WebUtility.HtmlDecode(snippet));
+				Assert.Contains("<初心者向け> お点前", WebUtility.HtmlDecode(snippet));
+
+				// An ASIN the service does not know.
+				toolbar.Open(Toolbar.Root + "asin.html");
+				toolbar.Press("AmazonClip");
+				Assert.Equal("OK!", toolbar.Item("amazonAsin").Text);
 			}
 		}
 
