@@ -55,14 +55,14 @@ namespace mirolio.net
                 string site = Convert.ToBase64String(bb);
                 string query = "http://dp.mirolio.net/Alexa/DomainPopularity.aspx?domain=" + site;
                 WebRequest req = WebRequest.Create(query);
-                WebResponse res = req.GetResponse();
-
                 XmlDocument doc = new XmlDocument();
                 // With no resolver, the parser does not fetch DTDs or external entities named in
                 // the response.
                 doc.XmlResolver = null;
-                doc.Load(res.GetResponseStream());
-                res.Close();
+                using (WebResponse res = req.GetResponse())
+                {
+                    doc.Load(res.GetResponseStream());
+                }
                 // On any failure the exception is swallowed before Save runs, so the previously
                 // saved Alexa file is left untouched.
                 doc.Save(getAlexaFilePath(domain));
@@ -171,12 +171,12 @@ namespace mirolio.net
             try
             {
                 WebRequest req = WebRequest.Create(YahooCreateQuery(query));
-                WebResponse res = req.GetResponse();
-
-                // _doc is shared, and each call overwrites what the previous query loaded.
-                _doc.XmlResolver = null;
-                _doc.Load(res.GetResponseStream());
-                res.Close();
+                using (WebResponse res = req.GetResponse())
+                {
+                    // _doc is shared, and each call overwrites what the previous query loaded.
+                    _doc.XmlResolver = null;
+                    _doc.Load(res.GetResponseStream());
+                }
                 // The manager is bound to the document's NameTable, so it is rebuilt whenever _doc
                 // is loaded or replaced.
                 _nsm = new XmlNamespaceManager(_doc.NameTable);
