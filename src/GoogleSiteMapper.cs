@@ -139,9 +139,8 @@ namespace mirolio.net
 			// len stays 0 when no root matches, and then nothing is recorded.
 			if(len != 0)
 			{
-				// The URL is entity-escaped before it is used as a key, so duplicate checks
-				// compare the same text that is later written into loc.
-				url = common.XMLEntity(url);
+				// The URL is kept as plain text: the sitemap writers escape it, and the append
+				// duplicate check compares it with each loc's text.
 				object[] objValue = (object[])_baseHash[prm];
 				Hashtable ht = (Hashtable)objValue[11];
 				// Each root holds at most 5001 URLs: Add still runs while Count equals 5000. A
@@ -275,7 +274,7 @@ namespace mirolio.net
 			RegistryAccess rgis = new RegistryAccess();
 			// The toggle goes through the registry, and the value read back from it is what the
 			// button shows.
-			rgis.AutoCollection = this.AutoCollection;
+			rgis.AutoCollection = !this.AutoCollection;
 			this.AutoCollection = rgis.AutoCollection;
 			AutoCollectionText(this.AutoCollection);
 		}
@@ -719,9 +718,19 @@ namespace mirolio.net
 				XmlNodeList xmlNodeList = xmlDocument.SelectNodes("/ns:urlset/ns:url", xns);
 				XmlNode xmlDoc = xmlDocument.SelectSingleNode("ns:urlset", xns);
 				// A file that already holds 1001 or more url entries is left as it is, and the new
-				// URLs are not written anywhere.
+				// URLs go to the next numbered file: appended if it exists, else created.
 				if(xmlNodeList.Count >= 1001)
 				{
+					_nbr++;
+					filePathName = CreateFilePath(values);
+					if(FileExists(filePathName))
+					{
+						AppendSitemap(filePathName, values);
+					}
+					else
+					{
+						CreateSitemap(filePathName, values);
+					}
 					return;
 				}
 				ArrayList locAL = new ArrayList();

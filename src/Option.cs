@@ -327,7 +327,7 @@ namespace mirolio.net
         private void getURL_Click(object sender, System.EventArgs e)
         {
             _googleTable.Rows[_index]["Title"] = XMLEntity(_explorer.LocationName);
-            _googleTable.Rows[_index]["URL"] = BaseURL(XMLEntity(_explorer.LocationURL));
+            _googleTable.Rows[_index]["URL"] = BaseURL(_explorer.LocationURL);
             setDefaultChecks();
 
             setBaseUrlCollection();

@@ -36,7 +36,7 @@ namespace mirolio.net
 			// bool.Parse throws if the stored text is anything other than a true or false
 			// spelling.
 			get{return bool.Parse(Application.UserAppDataRegistry.GetValue("AutoCollection",false).ToString());}
-			set{Application.UserAppDataRegistry.SetValue("AutoCollection",!value);}
+			set{Application.UserAppDataRegistry.SetValue("AutoCollection",value);}
 		}
 
 		internal int  DomainMaxItemCount
@@ -170,9 +170,8 @@ namespace mirolio.net
 			if(Application.UserAppDataRegistry.GetValue("domainList") != null)
 			{
 				string e = (string)Application.UserAppDataRegistry.GetValue("domainList");
-				// A stored empty string splits into one empty entry, so the list then holds a
-				// single "" rather than being empty.
-				string[] li = e.Split('|');
+				// A stored empty string gives an empty list.
+				string[] li = e.Split(new char[]{'|'},StringSplitOptions.RemoveEmptyEntries);
 								
 				for(int i=0;i<li.Length;i++){
 					ret.Add(li[i]);
@@ -195,9 +194,8 @@ namespace mirolio.net
 
 			try
 			{
-				// With an empty list the builder is empty, Substring gets a length of -1 and
-				// throws, the catch swallows it, and the previously stored list stays in place.
-				Application.UserAppDataRegistry.SetValue("domainList",sb.ToString().Substring(0,sb.ToString().Length-1));
+				// The trailing '|' is trimmed; an empty list is stored as an empty string.
+				Application.UserAppDataRegistry.SetValue("domainList",sb.ToString().TrimEnd('|'));
 			}
 			catch
 			{}

@@ -68,6 +68,17 @@ namespace mirolio.net.Tests
 			Assert.Single(Regex.Matches(sitemap, "<loc>http://a.example/1</loc>"));
 			Assert.Contains("<loc>http://a.example/2</loc>", sitemap);
 			Assert.False(File.Exists(Path.Combine(folder, "Sitemap0_1.xml")));
+
+			// A full sitemap is left as it is; the new URLs go to the next numbered file.
+			string[] full = new string[1001];
+			for (int i = 0; i < full.Length; i++)
+			{
+				full[i] = "http://full.example/" + i;
+			}
+			folder = Write(Toolbar.NewFolder(), false, true, false, full);
+			Write(folder, false, true, false, "http://a.example/3");
+			Assert.DoesNotContain("http://a.example/3", File.ReadAllText(Path.Combine(folder, "Sitemap0_0.xml")));
+			Assert.Contains("<loc>http://a.example/3</loc>", File.ReadAllText(Path.Combine(folder, "Sitemap0_1.xml")));
 		}
 
 		[Fact]
@@ -118,6 +129,9 @@ namespace mirolio.net.Tests
 			Assert.Equal(new[] { "d0.example", "d2.example", "d3.example", "d4.example", "d5.example", "d6.example", "d7.example", "d8.example", "d9.example" }, registry.getDomainList().ToArray());
 			Assert.False(File.Exists(history));
 			Assert.Equal(string.Empty, registry.getBaseURLCollection().Rows[0]["URL"]);
+
+			registry.setDomainList(new ArrayList());
+			Assert.Empty(registry.getDomainList());
 		}
 	}
 }

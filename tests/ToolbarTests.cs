@@ -26,6 +26,11 @@ namespace mirolio.net.Tests
 				Assert.Equal("手動", toolbar.Item("toolStripButton2").Text);
 				Assert.True(toolbar.Item("RegistSitemap").Available);
 			}
+			new RegistryAccess().AutoCollection = true;
+			using (Toolbar toolbar = new Toolbar())
+			{
+				Assert.Equal("自動", toolbar.Item("toolStripButton2").Text);
+			}
 		}
 
 		[Fact]
@@ -56,11 +61,14 @@ namespace mirolio.net.Tests
 			{
 				toolbar.Open(Toolbar.Root + "index.html");
 				toolbar.Press("RegistSitemap");
+				toolbar.Open(Toolbar.Root + "index.html?a=1&b=2");
+				toolbar.Press("RegistSitemap");
 				toolbar.Press("SitemapWrite");
 
 				Assert.Equal("0", toolbar.Item("IndexQty").Text);
 				string sitemap = File.ReadAllText(Path.Combine(folder, "Sitemap0_0.xml"));
 				Assert.Contains("<loc>" + Toolbar.Root + "index.html</loc>", sitemap);
+				Assert.Contains("<loc>" + Toolbar.Root + "index.html?a=1&amp;b=2</loc>", sitemap);
 				Assert.Contains("<lastmod>2020-05-17</lastmod>", sitemap);
 				Assert.Contains("<changefreq>daily</changefreq>", sitemap);
 				Assert.Contains("<priority>0.8</priority>", sitemap);
@@ -106,6 +114,16 @@ namespace mirolio.net.Tests
 				Assert.Equal("Sub Page", new RegistryAccess().getBaseURLCollection().Rows[0]["Title"]);
 				toolbar.Press("RegistSitemap");
 				Assert.Equal("1", toolbar.Item("IndexQty").Text);
+
+				// A folder whose name holds an ampersand.
+				toolbar.Open(Toolbar.Root + "Q&A/page.html");
+				toolbar.Options(dialog =>
+				{
+					Toolbar.Find<Button>(dialog, "getURL").PerformClick();
+					Toolbar.Find<Button>(dialog, "button3").PerformClick();
+				});
+				toolbar.Press("RegistSitemap");
+				Assert.Equal("2", toolbar.Item("IndexQty").Text);
 			}
 		}
 
