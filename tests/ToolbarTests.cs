@@ -104,12 +104,13 @@ namespace mirolio.net.Tests
 			Toolbar.Reset();
 			using (Toolbar toolbar = new Toolbar())
 			{
-				toolbar.Open(Toolbar.Root + "sub/page.html");
-				toolbar.Options(dialog =>
+				Action<Option> takeThePage = dialog =>
 				{
 					Toolbar.Find<Button>(dialog, "getURL").PerformClick();
 					Toolbar.Find<Button>(dialog, "button3").PerformClick();
-				});
+				};
+				toolbar.Open(Toolbar.Root + "sub/page.html");
+				toolbar.Options(takeThePage);
 
 				Assert.Equal("Sub Page", new RegistryAccess().getBaseURLCollection().Rows[0]["Title"]);
 				toolbar.Press("RegistSitemap");
@@ -117,11 +118,7 @@ namespace mirolio.net.Tests
 
 				// A folder whose name holds an ampersand.
 				toolbar.Open(Toolbar.Root + "Q&A/page.html");
-				toolbar.Options(dialog =>
-				{
-					Toolbar.Find<Button>(dialog, "getURL").PerformClick();
-					Toolbar.Find<Button>(dialog, "button3").PerformClick();
-				});
+				toolbar.Options(takeThePage);
 				toolbar.Press("RegistSitemap");
 				Assert.Equal("2", toolbar.Item("IndexQty").Text);
 			}
