@@ -78,17 +78,17 @@ namespace mirolio.net
                             XmlNode _trafficData = _doc.SelectSingleNode(@"/ns:UrlInfoResponse/ns:UrlInfoResult/ns:Alexa/ns:TrafficData", _nsm);
 
                             GooglePageRank _gpr = new GooglePageRank();
-                            string _s = _gpr.GetRank("http://" + _trafficData["DataUrl"].InnerText);
-                            int _r = 0;
-                            // A non-numeric result leaves _r at 0. The text is still shown, and
+                            string _rankText = _gpr.GetRank("http://" + _trafficData["DataUrl"].InnerText);
+                            int _rank = 0;
+                            // A non-numeric result leaves _rank at 0. The text is still shown, and
                             // the bar width is 0%.
-                            int.TryParse(_s, out _r);
+                            int.TryParse(_rankText, out _rank);
 
-                            _sb.Append("&nbsp;PageRank：" + WebUtility.HtmlEncode(_s));
+                            _sb.Append("&nbsp;PageRank：" + WebUtility.HtmlEncode(_rankText));
                             _sb.Append("<div style='border: solid 1px #989898; width: 65px; height: 5px;'>");
                             // The bar width is the rank times 10 percent, for example a rank of
                             // "7" gives 70% of the 65px box.
-                            _sb.Append("<img src='/images/pagerank.gif' style='width: " + _r * 10 + "%; height: 5px;' />");
+                            _sb.Append("<img src='/images/pagerank.gif' style='width: " + _rank * 10 + "%; height: 5px;' />");
                             _sb.Append("</div></td></tr>");
                         }
                         catch
@@ -132,7 +132,7 @@ namespace mirolio.net
                         try
                         {
                             _sb.Append("<tr><td style='background-color: #ece9d8;'>DMOZ</td>");
-                            _sb.Append("<td>" + this.GetalexaRelated(doc) + "</td></tr>");
+                            _sb.Append("<td>" + this.GetAlexaRelated(doc) + "</td></tr>");
                         }
                         catch { }
 
@@ -355,7 +355,7 @@ namespace mirolio.net
         /// Lists DMOZ categories as links. An exception stops the list at that entry, but the
         /// closing tag is still appended.
         /// </summary>
-        internal string GetalexaRelated(XmlDocument doc)
+        internal string GetAlexaRelated(XmlDocument doc)
         {
             _nodes = _doc.SelectNodes(@"/ns:UrlInfoResponse/ns:UrlInfoResult/ns:Alexa/ns:Related/ns:Categories/ns:CategoryData", _nsm);
 
@@ -482,9 +482,7 @@ namespace mirolio.net
 
                 if (_node != null && _node["IsValid"].InnerText == "True")
                 {
-                    StringBuilder _sb = new StringBuilder();
-                    _sb.Append(GetAlexaContentData(_doc));
-                    return _sb.ToString();
+                    return GetAlexaContentData(_doc);
                 }
                 else
                 {

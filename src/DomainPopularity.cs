@@ -51,8 +51,8 @@ namespace mirolio.net
             {
                 // The domain is sent Base64-encoded as UTF-8; "a.jp" becomes "YS5qcA==", and the
                 // padding is placed into the URL as is.
-                byte[] bb = Encoding.UTF8.GetBytes(domain);
-                string site = Convert.ToBase64String(bb);
+                byte[] bytes = Encoding.UTF8.GetBytes(domain);
+                string site = Convert.ToBase64String(bytes);
                 string query = "http://dp.mirolio.net/Alexa/DomainPopularity.aspx?domain=" + site;
                 WebRequest req = WebRequest.Create(query);
                 XmlDocument doc = new XmlDocument();
@@ -93,10 +93,10 @@ namespace mirolio.net
                 sr.Flags = MsnSearch.SearchFlags.None;
                 sr.Query = query;
                 sr.Requests = srs;
-                MsnSearch.SearchResponse spMsnSearchResponse = ss.Search(sr);
+                MsnSearch.SearchResponse searchResponse = ss.Search(sr);
 
                 // Index 0 matches the single source request set above.
-                MsnSearch.SourceResponse srResponse = spMsnSearchResponse.Responses[0];
+                MsnSearch.SourceResponse srResponse = searchResponse.Responses[0];
                 return srResponse.Total.ToString();
             }
             catch
@@ -162,8 +162,7 @@ namespace mirolio.net
         // Yahoo!
         internal string YahooCreateQuery(string query)
         {
-            string s = "http://api.search.yahoo.co.jp/WebSearchService/V1/webSearch?appid=" + _yahooID + "&query=" + query + "&results=1";
-            return s;
+            return "http://api.search.yahoo.co.jp/WebSearchService/V1/webSearch?appid=" + _yahooID + "&query=" + query + "&results=1";
         }
 
         internal XmlDocument YahooGetResponse(string query)
@@ -256,9 +255,9 @@ namespace mirolio.net
             sb.Append("<hr size='1' width='100%' />");
 
             StringBuilder sbDate;
-            StringBuilder sbGoogleX;
-            StringBuilder sbYahooY;
-            StringBuilder sbMSNM;
+            StringBuilder sbGoogle;
+            StringBuilder sbYahoo;
+            StringBuilder sbMsn;
 
             XmlDocument doc = new XmlDocument();
             XmlNode node;
@@ -375,9 +374,9 @@ namespace mirolio.net
                     }
 
                     sbDate = new StringBuilder();
-                    sbGoogleX = new StringBuilder();
-                    sbYahooY = new StringBuilder();
-                    sbMSNM = new StringBuilder();
+                    sbGoogle = new StringBuilder();
+                    sbYahoo = new StringBuilder();
+                    sbMsn = new StringBuilder();
 
                     sb.Append("<div style='font-weight: bold'>Domain Name : " + domain + "</div>");
                     sb.Append("<table style='font-size: 12px;' cellpadding='3' cellspacing='0' border='1'>");
@@ -386,30 +385,30 @@ namespace mirolio.net
                     sbDate.Append("<td></td>");
                     sbDate.Append("<td style='text-align: center; background-color: #ece9d8;'>Date</td>");
 
-                    sbGoogleX.Append("<tr>");
-                    sbGoogleX.Append("<td style='text-align: center; background-color: #ece9d8;'>Google</td>");
-                    sbGoogleX.Append("<td style='text-align: center; background-color: #ece9d8;'>");
-                    sbGoogleX.Append("<div>Indexed</div>");
-                    sbGoogleX.Append("<div>Links</div>");
-                    sbGoogleX.Append("<div>Related</div>");
-                    sbGoogleX.Append("<div>Match</div>");
-                    sbGoogleX.Append("</td>");
+                    sbGoogle.Append("<tr>");
+                    sbGoogle.Append("<td style='text-align: center; background-color: #ece9d8;'>Google</td>");
+                    sbGoogle.Append("<td style='text-align: center; background-color: #ece9d8;'>");
+                    sbGoogle.Append("<div>Indexed</div>");
+                    sbGoogle.Append("<div>Links</div>");
+                    sbGoogle.Append("<div>Related</div>");
+                    sbGoogle.Append("<div>Match</div>");
+                    sbGoogle.Append("</td>");
 
-                    sbYahooY.Append("<tr>");
-                    sbYahooY.Append("<td style='text-align: center; background-color: #ece9d8;'>Yahoo!</td>");
-                    sbYahooY.Append("<td style='text-align: center; background-color: #ece9d8;'>");
-                    sbYahooY.Append("<div>Indexed</div>");
-                    sbYahooY.Append("<div>Links</div>");
-                    sbYahooY.Append("<div>Match</div>");
-                    sbYahooY.Append("</td>");
+                    sbYahoo.Append("<tr>");
+                    sbYahoo.Append("<td style='text-align: center; background-color: #ece9d8;'>Yahoo!</td>");
+                    sbYahoo.Append("<td style='text-align: center; background-color: #ece9d8;'>");
+                    sbYahoo.Append("<div>Indexed</div>");
+                    sbYahoo.Append("<div>Links</div>");
+                    sbYahoo.Append("<div>Match</div>");
+                    sbYahoo.Append("</td>");
 
-                    sbMSNM.Append("<tr>");
-                    sbMSNM.Append("<td style='text-align: center; background-color: #ece9d8;'>MSN</td>");
-                    sbMSNM.Append("<td style='text-align: center; background-color: #ece9d8;'>");
-                    sbMSNM.Append("<div>Indexed</div>");
-                    sbMSNM.Append("<div>Links</div>");
-                    sbMSNM.Append("<div>Match</div>");
-                    sbMSNM.Append("</td>");
+                    sbMsn.Append("<tr>");
+                    sbMsn.Append("<td style='text-align: center; background-color: #ece9d8;'>MSN</td>");
+                    sbMsn.Append("<td style='text-align: center; background-color: #ece9d8;'>");
+                    sbMsn.Append("<div>Indexed</div>");
+                    sbMsn.Append("<div>Links</div>");
+                    sbMsn.Append("<div>Match</div>");
+                    sbMsn.Append("</td>");
 
                     // Walks from last to first so the newest date appears in the leftmost column
                     // after the label columns.
@@ -423,74 +422,74 @@ namespace mirolio.net
                         catch { sbDate.Append("-"); }
                         sbDate.Append("</td>");
 
-                        sbGoogleX.Append("<td style='text-align: right'>");
-                        sbGoogleX.Append("<div>");
+                        sbGoogle.Append("<td style='text-align: right'>");
+                        sbGoogle.Append("<div>");
                         // Missing elements and text that int.Parse rejects, such as values beyond
                         // int range, show as "0". The format groups thousands: 1234567 renders as
                         // 1,234,567 under en-US.
-                        try { sbGoogleX.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleAllinurl"].InnerText))); }
-                        catch { sbGoogleX.Append("0"); }
-                        sbGoogleX.Append("</div>");
-                        sbGoogleX.Append("<div>");
-                        try { sbGoogleX.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleLink"].InnerText))); }
-                        catch { sbGoogleX.Append("0"); }
-                        sbGoogleX.Append("</div>");
-                        sbGoogleX.Append("<div>");
-                        try { sbGoogleX.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleRelated"].InnerText))); }
-                        catch { sbGoogleX.Append("0"); }
-                        sbGoogleX.Append("</div>");
-                        sbGoogleX.Append("<div>");
-                        try { sbGoogleX.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleTextMatch"].InnerText))); }
-                        catch { sbGoogleX.Append("0"); }
-                        sbGoogleX.Append("</div>");
-                        sbGoogleX.Append("</td>");
+                        try { sbGoogle.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleAllinurl"].InnerText))); }
+                        catch { sbGoogle.Append("0"); }
+                        sbGoogle.Append("</div>");
+                        sbGoogle.Append("<div>");
+                        try { sbGoogle.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleLink"].InnerText))); }
+                        catch { sbGoogle.Append("0"); }
+                        sbGoogle.Append("</div>");
+                        sbGoogle.Append("<div>");
+                        try { sbGoogle.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleRelated"].InnerText))); }
+                        catch { sbGoogle.Append("0"); }
+                        sbGoogle.Append("</div>");
+                        sbGoogle.Append("<div>");
+                        try { sbGoogle.Append(String.Format("{0:#,##0}", int.Parse(node["GoogleTextMatch"].InnerText))); }
+                        catch { sbGoogle.Append("0"); }
+                        sbGoogle.Append("</div>");
+                        sbGoogle.Append("</td>");
 
-                        sbYahooY.Append("<td style='text-align: right'>");
-                        sbYahooY.Append("<div>");
-                        try { sbYahooY.Append(String.Format("{0:#,##0}", int.Parse(node["YahooDomainIndexed"].InnerText))); }
-                        catch { sbYahooY.Append("0"); }
-                        sbYahooY.Append("</div>");
-                        sbYahooY.Append("<div>");
-                        try { sbYahooY.Append(String.Format("{0:#,##0}", int.Parse(node["YahooLinkDomain"].InnerText))); }
-                        catch { sbYahooY.Append("0"); }
-                        sbYahooY.Append("</div>");
-                        sbYahooY.Append("<div>");
-                        try { sbYahooY.Append(String.Format("{0:#,##0}", int.Parse(node["YahooTextMatch"].InnerText))); }
-                        catch { sbYahooY.Append("0"); }
-                        sbYahooY.Append("</div>");
-                        sbYahooY.Append("</td>");
+                        sbYahoo.Append("<td style='text-align: right'>");
+                        sbYahoo.Append("<div>");
+                        try { sbYahoo.Append(String.Format("{0:#,##0}", int.Parse(node["YahooDomainIndexed"].InnerText))); }
+                        catch { sbYahoo.Append("0"); }
+                        sbYahoo.Append("</div>");
+                        sbYahoo.Append("<div>");
+                        try { sbYahoo.Append(String.Format("{0:#,##0}", int.Parse(node["YahooLinkDomain"].InnerText))); }
+                        catch { sbYahoo.Append("0"); }
+                        sbYahoo.Append("</div>");
+                        sbYahoo.Append("<div>");
+                        try { sbYahoo.Append(String.Format("{0:#,##0}", int.Parse(node["YahooTextMatch"].InnerText))); }
+                        catch { sbYahoo.Append("0"); }
+                        sbYahoo.Append("</div>");
+                        sbYahoo.Append("</td>");
 
-                        sbMSNM.Append("<td style='text-align: right'>");
-                        sbMSNM.Append("<div>");
-                        try { sbMSNM.Append(String.Format("{0:#,##0}", int.Parse(node["MSNDomainIndexed"].InnerText))); }
-                        catch { sbMSNM.Append("0"); }
-                        sbMSNM.Append("</div>");
-                        sbMSNM.Append("<div>");
-                        try { sbMSNM.Append(String.Format("{0:#,##0}", int.Parse(node["MSNLinkDomain"].InnerText))); }
-                        catch { sbMSNM.Append("0"); }
-                        sbMSNM.Append("</div>");
-                        sbMSNM.Append("<div>");
-                        try { sbMSNM.Append(String.Format("{0:#,##0}", int.Parse(node["MSNTextMatch"].InnerText))); }
-                        catch { sbMSNM.Append("0"); }
-                        sbMSNM.Append("</div>");
-                        sbMSNM.Append("</td>");
+                        sbMsn.Append("<td style='text-align: right'>");
+                        sbMsn.Append("<div>");
+                        try { sbMsn.Append(String.Format("{0:#,##0}", int.Parse(node["MSNDomainIndexed"].InnerText))); }
+                        catch { sbMsn.Append("0"); }
+                        sbMsn.Append("</div>");
+                        sbMsn.Append("<div>");
+                        try { sbMsn.Append(String.Format("{0:#,##0}", int.Parse(node["MSNLinkDomain"].InnerText))); }
+                        catch { sbMsn.Append("0"); }
+                        sbMsn.Append("</div>");
+                        sbMsn.Append("<div>");
+                        try { sbMsn.Append(String.Format("{0:#,##0}", int.Parse(node["MSNTextMatch"].InnerText))); }
+                        catch { sbMsn.Append("0"); }
+                        sbMsn.Append("</div>");
+                        sbMsn.Append("</td>");
                     }
                     sbDate.Append("</tr>");
-                    sbGoogleX.Append("</tr>");
-                    sbYahooY.Append("</tr>");
-                    sbMSNM.Append("</tr>");
+                    sbGoogle.Append("</tr>");
+                    sbYahoo.Append("</tr>");
+                    sbMsn.Append("</tr>");
 
                     sb.Append(sbDate.ToString());
-                    sb.Append(sbGoogleX.ToString());
-                    sb.Append(sbYahooY.ToString());
-                    sb.Append(sbMSNM.ToString());
+                    sb.Append(sbGoogle.ToString());
+                    sb.Append(sbYahoo.ToString());
+                    sb.Append(sbMsn.ToString());
                     sb.Append("</table>");
 
                     // Alexa
-                    AlexaHTMLBuilder aah = new AlexaHTMLBuilder();
+                    AlexaHTMLBuilder alexa = new AlexaHTMLBuilder();
                     // Reads the file GetAlexaUrlInfo saved, which may be from an earlier day if
                     // today's fetch failed.
-                    sb.Append(aah.GetAlexaHTML(getAlexaFilePath(domain)));
+                    sb.Append(alexa.GetAlexaHTML(getAlexaFilePath(domain)));
 
                     sb.Append("<hr size='1' width='100%' />");
                 }
