@@ -35,7 +35,7 @@ namespace mirolio.net
             googleSitemapsPath.Text = reg.GoogleSitemapPath;
 
             //	Googleサイトマップ設定初期化
-            setGooleSitemapDefault();
+            setGoogleSitemapDefault();
             getSitemapConfig();
             setBaseUrlCollection();
             baseUrlCollection.SelectedIndex = 0;
@@ -182,7 +182,7 @@ namespace mirolio.net
 
         #region "メソッド"
 
-        private void setGooleSitemapDefault()
+        private void setGoogleSitemapDefault()
         {
             foreach (string freqName in Enum.GetNames(typeof(Frequency)))
             {
@@ -234,10 +234,8 @@ namespace mirolio.net
         {
             Type colorType;
             PropertyInfo[] propsInfo;
-            object color;
             colorType = typeof(System.Drawing.Color);
             propsInfo = colorType.GetProperties(BindingFlags.Static | BindingFlags.Public);
-            color = Activator.CreateInstance(colorType);
             Color colValue;
             for (int i = 1; i < propsInfo.Length; i++)
             {

@@ -21,13 +21,13 @@ namespace mirolio.net
 		internal String GoogleSitemapPath
 		{
 			// Falls back to the user's desktop folder when no path has been saved.
-			get{return (String)Application.UserAppDataRegistry.GetValue("GoogleSitemapPath",(Environment.GetFolderPath(Environment.SpecialFolder.Desktop))).ToString();}
+			get{return Application.UserAppDataRegistry.GetValue("GoogleSitemapPath",(Environment.GetFolderPath(Environment.SpecialFolder.Desktop))).ToString();}
 			set{Application.UserAppDataRegistry.SetValue("GoogleSitemapPath",value);}
 		}
             
 		internal String AmazonAssociateID
 		{
-			get{return (String)Application.UserAppDataRegistry.GetValue("AmazonAssociateID",String.Empty).ToString();}
+			get{return Application.UserAppDataRegistry.GetValue("AmazonAssociateID",String.Empty).ToString();}
 			set{Application.UserAppDataRegistry.SetValue("AmazonAssociateID",value);}
 		}
 
@@ -152,9 +152,8 @@ namespace mirolio.net
 				dr["amazonCreator"] = Application.UserAppDataRegistry.GetValue("amazonCreator",true).ToString();				
 
 			}
-			catch(Exception ex)
+			catch
 			{
-				string err = ex.Message;
 			}
 
 			return dt;
@@ -169,12 +168,12 @@ namespace mirolio.net
 			// When no value has been stored the result is an empty list.
 			if(Application.UserAppDataRegistry.GetValue("domainList") != null)
 			{
-				string e = (string)Application.UserAppDataRegistry.GetValue("domainList");
+				string value = (string)Application.UserAppDataRegistry.GetValue("domainList");
 				// A stored empty string gives an empty list.
-				string[] li = e.Split(new char[]{'|'},StringSplitOptions.RemoveEmptyEntries);
+				string[] domains = value.Split(new char[]{'|'},StringSplitOptions.RemoveEmptyEntries);
 								
-				for(int i=0;i<li.Length;i++){
-					ret.Add(li[i]);
+				for(int i=0;i<domains.Length;i++){
+					ret.Add(domains[i]);
 				}
 			}
 
