@@ -105,7 +105,7 @@ namespace mirolio.net
 
 			if(this.AutoCollection)
 			{
-				BaseURLMaching((string)URL);
+				BaseURLMatching((string)URL);
 			}
 
 			_asin = common.getAsinCode(this.Explorer);
@@ -121,9 +121,9 @@ namespace mirolio.net
 			}
 		}
 
-		private void BaseURLMaching(string url)
+		private void BaseURLMatching(string url)
 		{
-			int prm = 0;
+			int slot = 0;
 			int len = 0;
 
 			foreach(object[] value in _baseHash.Values)
@@ -132,7 +132,7 @@ namespace mirolio.net
 					&& url.Substring(0,value[2].ToString().Length ) == value[2].ToString()
 					&& len < value[2].ToString().Length)
 				{
-					prm = (int)value[0];
+					slot = (int)value[0];
 					len = value[2].ToString().Length;
 				}
 			}
@@ -141,7 +141,7 @@ namespace mirolio.net
 			{
 				// The URL is kept as plain text: the sitemap writers escape it, and the append
 				// duplicate check compares it with each loc's text.
-				object[] objValue = (object[])_baseHash[prm];
+				object[] objValue = (object[])_baseHash[slot];
 				Hashtable ht = (Hashtable)objValue[11];
 				// Each root holds at most 5001 URLs: Add still runs while Count equals 5000. A
 				// repeated URL is ignored and is not counted again.
@@ -288,7 +288,7 @@ namespace mirolio.net
 
 		private void RegistSitemap_Click(object sender, System.EventArgs e)
 		{
-			BaseURLMaching(this.Explorer.LocationURL);
+			BaseURLMatching(this.Explorer.LocationURL);
 		}
 	
 		private void SitemapWrite_Click(object sender, System.EventArgs e)
@@ -324,7 +324,7 @@ namespace mirolio.net
 		{
 			if(this._asin != string.Empty)
 			{
-				string req = string.Empty;
+				string xml = string.Empty;
 
 				// リクエストURIを作る
 				try
@@ -348,7 +348,7 @@ namespace mirolio.net
 					Stream stream = response.GetResponseStream();
 					StreamReader streamreader = new StreamReader(stream, enc);
 
-					req = streamreader.ReadToEnd();
+					xml = streamreader.ReadToEnd();
 
 					streamreader.Close();
 					stream.Close();
@@ -357,13 +357,13 @@ namespace mirolio.net
 				{
 				}
 
-				if(req != string.Empty)
+				if(xml != string.Empty)
 				{
 					AmazonAssociate aAssociate = new AmazonAssociate(this._amazonID == string.Empty ? "YOUR_ASSOCIATE_TAG" : this._amazonID);
-					string assLink = aAssociate.CreateAssociateTag(req, this._amazonHash);
+					string assLink = aAssociate.CreateAssociateTag(xml, this._amazonHash);
 					Clipboard.SetDataObject(assLink);
 					// Only a non-empty response reaches this point. Network or read errors leave
-					// req empty, so nothing is copied.
+					// xml empty, so nothing is copied.
 					this.amazonAsin.Text = "OK!";
 					// amazonView must hold a bool string, or Parse throws.
 					if(bool.Parse(this._amazonHash["amazonView"].ToString()))
@@ -716,7 +716,7 @@ namespace mirolio.net
 				// to it or nothing would match.
 				xns.AddNamespace("ns", _ns);
 				XmlNodeList xmlNodeList = xmlDocument.SelectNodes("/ns:urlset/ns:url", xns);
-				XmlNode xmlDoc = xmlDocument.SelectSingleNode("ns:urlset", xns);
+				XmlNode urlset = xmlDocument.SelectSingleNode("ns:urlset", xns);
 				// A file that already holds 1001 or more url entries is left as it is, and the new
 				// URLs go to the next numbered file: appended if it exists, else created.
 				if(xmlNodeList.Count >= 1001)
@@ -766,7 +766,7 @@ namespace mirolio.net
 							xmlPriority.InnerText = values[7].ToString();
 							xmlUrl.AppendChild(xmlPriority);
 						}
-						xmlDoc.AppendChild(xmlUrl);
+						urlset.AppendChild(xmlUrl);
 					}
 				}
 				xmlDocument.Save(filePathName);
@@ -834,16 +834,16 @@ namespace mirolio.net
 		/// </summary>
 		internal void Write()
 		{
-			bool flag;
-			bool bln;
+			bool searching;
+			bool found;
 			string filePath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
 			foreach(object[] values in Config.Values)
 			{
-				flag = true;
-				bln = false;
+				searching = true;
+				found = false;
 				_nbr = 0;
-				while(flag)
+				while(searching)
 				{
 					try
 					{
@@ -854,8 +854,8 @@ namespace mirolio.net
 							// bool here, while elsewhere it is parsed from its string form.
 							if((bool)values[9])
 							{
-								flag = false;
-								bln = true;
+								searching = false;
+								found = true;
 							}
 							else
 							{
@@ -864,21 +864,21 @@ namespace mirolio.net
 						}
 						else
 						{
-							flag = false;
+							searching = false;
 						}
 					}
 					catch
 					{
 						// A failing check ends the search, and the last computed path is used as
 						// it stands.
-						flag = false;
+						searching = false;
 					}
 				}
 				try
 				{
-					// bln is true only when Append stopped the loop on a file that already exists.
+					// found is true only when Append stopped the loop on a file that already exists.
 					// Otherwise a new file is created.
-					if(bool.Parse(values[9].ToString()) && bln != false)
+					if(bool.Parse(values[9].ToString()) && found != false)
 					{
 						AppendSitemap(filePath, values);
 					}
