@@ -610,7 +610,7 @@ namespace mirolio.net
             return StrBuild.ToString();
         }
         /// <summary>
-        /// カジタリビュー
+        /// カスタマーレビュー
         /// </summary>
         internal string AmazonAssociateCustomerReviews()
         {
